@@ -77,8 +77,7 @@ public class GridMovement : MonoBehaviour {
 	void Fire()
 	{
 		GameObject newProjectile = (GameObject)Instantiate (projectile, transform.position, transform.rotation);
-		Projectile projectileComponent = newProjectile.GetComponent<Projectile>();
-		projectileComponent.SetParent (this);
+		newProjectile.GetComponent<Projectile>().SetParent (this);
 	}
 
 	void OnHit(Projectile projectile)
